@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: clip playback as states with a time and a weight. Clips hold no
 // curves; the host gives each a length, whether it loops, and what it poses, if anything.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -47,7 +48,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Animation : Behaviour
+	public class Animation : Behaviour, IEnumerable
 	{
 		internal readonly List<AnimationState> states = new List<AnimationState>();
 
@@ -75,6 +76,8 @@ namespace UnityEngine
 		public void Blend(string name, float targetWeight = 1, float fadeLength = 0.3f) => this[name].FadeTo(targetWeight, fadeLength);
 
 		public bool IsPlaying(string name) => this[name].enabled;
+
+		public IEnumerator GetEnumerator() => states.GetEnumerator();
 
 		/// <summary>Advances the playing states by a frame: time, weights, stops, then poses.</summary>
 		internal void Step(float deltaTime)

@@ -78,8 +78,7 @@ namespace UnityEngine
 
 		static float Degrees(float radians)
 		{
-			var d = (float)Math.Round(radians / Mathf.Deg2Rad, 4) % 360;
-			return d < 0 ? d + 360 : d;
+			return ((float)Math.Round(radians / Mathf.Deg2Rad, 4) % 360 + 360) % 360;
 		}
 
 		public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
