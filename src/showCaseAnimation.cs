@@ -304,7 +304,7 @@ void  Update (){
 			}
     	    break;
 		case "openChest":
-    	    if(currentAnimationName != previousAnimationName)
+    	    if(currentAnimationName != previousAnimationName){
     	        if(showShield){
 			        showShield = false;
 			        shield.renderer.enabled = false;
@@ -313,6 +313,7 @@ void  Update (){
 					showSword = false;
 					sword.renderer.enabled = false;
 				}
+			}
 			// The chest's "open" clip is slaved to the character's openChest time every frame so
 			// the two stay in sync.
 			if(!treasureChest.animation.IsPlaying("open"))
@@ -329,7 +330,7 @@ void  Update (){
 			break;
 		case "pullLever": 
 		case "pullLeverBack":
-    	    if(currentAnimationName != previousAnimationName)
+    	    if(currentAnimationName != previousAnimationName){
     	        if(showShield){
 			        showShield = false;
 			        shield.renderer.enabled = false;
@@ -338,6 +339,7 @@ void  Update (){
 					showSword = false;
 					sword.renderer.enabled = false;
 				}
+			}
 			if(currentAnimationName == "pullLever"){
 				if(!lever.animation.IsPlaying("leverPull"))
 					lever.animation.Play("leverPull");
@@ -425,9 +427,9 @@ bool GetRewind(string animationName){
     	    return true;
     	case "openChest":  
     	    return true;
-    	case "leverPull":  
+    	case "pullLever":  
     	    return true;
-    	case "leverPullBack":  
+    	case "pullLeverBack":  
     	    return true;
 	}
 
