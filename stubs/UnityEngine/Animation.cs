@@ -15,11 +15,11 @@ namespace UnityEngine
 	public class AnimationState
 	{
 		public string name;
-		public float length;
-		public bool loop;
 		public float time;
-		public float weight;
 		public AnimationBlendMode blendMode;
+		internal float length;
+		internal bool loop;
+		internal float weight;
 		internal bool enabled;
 		internal float target;
 		internal float fadeSpeed;

@@ -35,7 +35,7 @@ namespace UnityEngine
 	{
 		internal bool started;
 
-		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(routine);
 	}
 
 	public class GameObject : Object
