@@ -69,6 +69,7 @@ public Rect windowRect = new Rect (20, 20, 120, 50);
         sprinter.Yereindi = false;
 		sprinter.Snd_Fall_isPlaying = false;
         sprinter.Snd_Wind_isPlaying= false;
+        sprinter.Snd_Wind_CanPlaying = false;
 		// level6 has no case, so pressing Next Level there only resets the runner state and loads
 		// nothing.
 		switch (level_menu.Current_Level)

@@ -442,7 +442,7 @@ void  FootStepSound (float normalizedTime){
 	var animationTime = adventurer.animation[currentAnimationName].normalizedTime - Mathf.Floor(adventurer.animation[currentAnimationName].normalizedTime);
 	if(Mathf.Abs(animationTime - normalizedTime) < 0.1f)
 		if(footStepToogle){
-			int rSound = Mathf.FloorToInt(Random.value * footStepAudio.Length);
+			int rSound = Random.Range(0, footStepAudio.Length);
 			// Walk and run steps share footStepToogle and lastFootStepTime. Any step sound blocks
 			// the others for 0.4 s.
 			footStepAudio[rSound].audio.Play();
@@ -457,7 +457,7 @@ void  FootStepRunSound (float normalizedTime){
 	var animationTime = adventurer.animation[currentAnimationName].normalizedTime - Mathf.Floor(adventurer.animation[currentAnimationName].normalizedTime);
 	if(Mathf.Abs(animationTime - normalizedTime) < 0.1f)
 		if(footStepToogle){
-			int rSound = Mathf.FloorToInt(Random.value * footStepAudioRun.Length);
+			int rSound = Random.Range(0, footStepAudioRun.Length);
 			footStepAudioRun[rSound].audio.Play();
 			footStepAudioRun[rSound].audio.pitch = Random.Range(0.75f, 0.85f);
 			footStepAudioRun[rSound].audio.volume = Random.Range(0.65f, 0.75f);

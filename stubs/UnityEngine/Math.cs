@@ -143,9 +143,10 @@ namespace UnityEngine
 	{
 		static readonly System.Random random = new System.Random();
 
-		public static float value => (float)random.NextDouble();
-
 		public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
+
+		/// <summary>An int from min up to max, but never max.</summary>
+		public static int Range(int min, int max) => random.Next(min, max);
 	}
 
 	public struct Rect
