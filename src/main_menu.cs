@@ -29,7 +29,6 @@ public class main_menu : MonoBehaviour {
 	    
 	}
     void OnGUI (){
-        var ok = true;
         // Add Menu Skin Style
 		GUI.skin  = Skin;
 		
@@ -41,7 +40,7 @@ public class main_menu : MonoBehaviour {
 	    windowRect = GUI.Window(1, windowRect, DoMyWindow, "Game Menu");
 	    
 	    // Level Menu
-	    if(ShowLevelWindow == ok)
+	    if(ShowLevelWindow)
         levelwindowRect = GUI.Window(2, levelwindowRect, DoMyLevelWindow, "Levels");
     }
 	// First Menu

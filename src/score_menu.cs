@@ -43,8 +43,7 @@ public Rect windowRect = new Rect (20, 20, 120, 50);
     }
 	// Level Menu
     public virtual void DoMyWindow (int windowID ){
-		var Orijinaldr = true;
-		if (ShowBestScore == Orijinaldr)
+		if (ShowBestScore)
 	    GUI.DrawTexture ( new Rect (50,35,168,76), BestScore); // Best Score Images
 		
 		// After Next Level is pressed the labels switch to the loading text, because Current_Level

@@ -52,14 +52,12 @@ void Start () {
 }
  
 void  Update (){	
-	var newAnimation = true;
-	
 	
 	var newAnimationBool = false;
 	
 	// Another component can set Player_newAnimation to force a refresh this frame. The flag is
 	// cleared once the refresh runs.
-	if(Player_newAnimation == newAnimation)
+	if(Player_newAnimation)
 		newAnimationBool = true;
 		
 	if (Input.GetKeyDown ("right")){
@@ -113,7 +111,7 @@ void  Update (){
 	}
 	
 	// When isLogin is set, plate armour is forced on once, then the flag is cleared.
-	if(isLogin == newAnimation){
+	if(isLogin){
 		isLogin = false;
 		
 		adventurerArmor.Find("adventureArmor").renderer.enabled = true;

@@ -56,10 +56,9 @@ public static  Vector3 Fall_Camera_Pos;
 	
 	// Update is called once per frame
 	void Update () {
-		var maxrunner = true;
 		Vector3 pos;
 		
-		if (MaxRunner == maxrunner)
+		if (MaxRunner)
 		{
 			if (Time.time - MaxRunnerStartTime > 5f) {
 			MaxRunner = false;
@@ -212,7 +211,6 @@ public static  Vector3 Fall_Camera_Pos;
         }
 
 	void  OnGUI (){
-	    var ok = true;
         GUI.Box (new Rect(0,0,100,25),"Coins:" + CoinsCount);
 	// Scene buttons
         if (GUI.Button (new Rect (Screen.width - 100,Screen.height - 100,100,100), "JUMP")
@@ -259,7 +257,7 @@ public static  Vector3 Fall_Camera_Pos;
 	    
 	 // Speed information            
 
-if (MaxRunner == ok)
+if (MaxRunner)
 {
 // Whole seconds into the boost; the bar shrinks by 10 pixels a second from 60 and the label counts
 // 5 down to 1.
