@@ -27,10 +27,9 @@ public class SwipeManager : MonoBehaviour
 		// or ended this frame is read.
 		swipeX = false;
 		swipeY = false;
-		int index = 0;
 		var touches = Input.touches;
 
-		for (var length = touches.Length; index < length; ++index)
+		for (var index = 0; index < touches.Length; ++index)
 		{
 			if (touches[index].phase == TouchPhase.Began)
 			{

@@ -17,14 +17,13 @@ public class fall : MonoBehaviour
 		sprinter.Snd_Wind_CanPlaying = true;
 
 		// A jumping runner leaving the trigger is ignored. Any other runner starts to fall.
-		if (!(sprinter.Runner_Status != "Jump"))
+		if (sprinter.Runner_Status == "Jump")
 			return;
 
 		GameObject.Find("sprint").rigidbody.useGravity = true;
 		GameObject.Find("sprint").animation.CrossFade("fly");
 		sprinter.Runner_Status = "Fall";
 		// The fall camera target sits 2 units right of and 2 units above the runner.
-		var position = GameObject.Find("sprint").transform.position + new Vector3(2, 2, 0);
-		sprinter.Fall_Camera_Pos = position;
+		sprinter.Fall_Camera_Pos = GameObject.Find("sprint").transform.position + new Vector3(2, 2, 0);
 	}
 }

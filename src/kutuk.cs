@@ -19,7 +19,6 @@ public class kutuk : MonoBehaviour
 	{
 		GameObject.Find("sprint").animation.CrossFade("die2");
 		sprinter.Runner_Status = "Die";
-		var gameObject = GameObject.Find("sprint");
-		gameObject.rigidbody.useGravity = false;
+		GameObject.Find("sprint").rigidbody.useGravity = false;
 	}
 }

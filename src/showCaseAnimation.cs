@@ -168,11 +168,11 @@ void  Update (){
 	
 	// A sound may fire again once 0.4 s have passed since it last played. This stops a marker from
 	// retriggering while the clip time stays inside its window.
-	if(!(Time.time <= lastFootStepTime + 0.4f))
+	if(Time.time > lastFootStepTime + 0.4f)
 	    footStepToogle = true;
-	if(!(Time.time <= lastSwooshTime + 0.4f))
+	if(Time.time > lastSwooshTime + 0.4f)
 	    swooshToogle = true;
-	if(!(Time.time <= lastNoiseTime + 0.4f))
+	if(Time.time > lastNoiseTime + 0.4f)
 	    noiseToogle = true;
 	    
 	// The shield lag is reset to 0.5 every frame. shieldBlock lowers it to 0.1, which makes the
@@ -288,8 +288,7 @@ void  Update (){
     	    }
     	    break;
     	case "shieldBlock":   
-    		var sw1 = (heavyLimb)shield.GetComponent("heavyLimb");
-    		sw1.heavyness = 0.1f;
+    		sw.heavyness = 0.1f;
     	    if(currentAnimationName != previousAnimationName){
     	        if(!showShield){
 			        showShield = true;

@@ -67,21 +67,19 @@ public static  Vector3 Fall_Camera_Pos;
 		}
 		
     if (Runner_Status == "Run") {
-        var FoodStepLeftTimes = 0.32f;
         // Fractional part of the looping run animation, 0 to 1 within the current cycle; e.g.
         // normalizedTime 3.34 gives 0.34.
         var Res = GetComponent<Animation>()["run"].normalizedTime - Mathf.Floor(GetComponent<Animation>()["run"].normalizedTime);
         // A window of plus or minus 0.1 around 0.32 hits several frames in a row, so the flag
         // stops repeats.
-        if (Mathf.Abs (Res - FoodStepLeftTimes) < 0.1f) {
+        if (Mathf.Abs (Res - 0.32f) < 0.1f) {
 		if (Food_Time_Left)
 		{
             audio.PlayOneShot(Snd_Step1);
 		    Food_Time_Left = false;
 		}
         }		
-        FoodStepLeftTimes = 0.82f;
-        if (Mathf.Abs (Res - FoodStepLeftTimes) < 0.1f) {
+        if (Mathf.Abs (Res - 0.82f) < 0.1f) {
 		if (Food_Time_Right)
 		{
             audio.PlayOneShot(Snd_Step2);
