@@ -23,8 +23,8 @@ public class final : MonoBehaviour
 		GameObject.Find("sprint").animation.CrossFade("idle", 1f);
 		GameObject.Find("sprint").audio.Stop();
 		yield return new WaitForSeconds(3f);
-		var component = Camera.main.GetComponent<ShaderDatabase>();
-		component.StartCoroutine(component.WhiteOut());
+		var ShaderGUI = Camera.main.GetComponent<ShaderDatabase>();
+		ShaderGUI.StartCoroutine(ShaderGUI.WhiteOut());
 		yield return new WaitForSeconds(3f);
 		Application.LoadLevel("about");
 	}

@@ -45,12 +45,12 @@ public class main_menu : MonoBehaviour {
     }
 	// First Menu
     public virtual void DoMyWindow (int windowID ){
-        var X = 40;
-        var AH = 60;
+        var ButtonY = 40;
+        var ButtonX = 60;
         var Fasila = 70;
 		
 		// New Game
-        if (GUI.Button (new Rect (AH,X,160,50), "New Game"))
+        if (GUI.Button (new Rect (ButtonX,ButtonY,160,50), "New Game"))
         {
 		    level_menu.Current_Level ="level1";
             Application.LoadLevel("level1");
@@ -65,19 +65,19 @@ public class main_menu : MonoBehaviour {
             sprinter.Snd_Wind_isPlaying= false;
             sprinter.Snd_Wind_CanPlaying = false;
         }
-        X += Fasila;
+        ButtonY += Fasila;
 	// Level
-        if (GUI.Button (new Rect (AH,X,160,50), "Levels"))
+        if (GUI.Button (new Rect (ButtonX,ButtonY,160,50), "Levels"))
             ShowLevelWindow = true;
 		
         // Added twice on purpose, leaving an empty row between "Levels" and "About".
-        X += Fasila;
-        X += Fasila;
-        if (GUI.Button (new Rect (AH,X,160,50), "About"))
+        ButtonY += Fasila;
+        ButtonY += Fasila;
+        if (GUI.Button (new Rect (ButtonX,ButtonY,160,50), "About"))
             Application.LoadLevel("about");
-        X+=Fasila;
+        ButtonY+=Fasila;
 	// Exit
-        if (GUI.Button (new Rect (AH,X,160,50), "Exit"))
+        if (GUI.Button (new Rect (ButtonX,ButtonY,160,50), "Exit"))
             Application.Quit();
     }
 	/// <summary>

@@ -19,11 +19,11 @@ public Rect windowRect = new Rect (20, 20, 120, 50);
 	    windowRect = new Rect(Screen.width/2 -150,Screen.height/2 -210,300,420);
 		// Best score is stored per level under "BestScore" plus the level name, e.g.
 		// "BestScorelevel3", defaulting to 0.
-		var level_name = PlayerPrefs.GetInt("BestScore" + level_menu.Current_Level,0);
-		Debug.Log("Best:"+level_name);
+		var savedBestScore = PlayerPrefs.GetInt("BestScore" + level_menu.Current_Level,0);
+		Debug.Log("Best:"+savedBestScore);
 		// Strictly greater, so equalling the old best neither shows the badge nor rewrites it; a
 		// zero-coin run never sets a best.
-		if(sprinter.CoinsCount > level_name) {
+		if(sprinter.CoinsCount > savedBestScore) {
 			ShowBestScore = true;
 		    PlayerPrefs.SetInt("BestScore" + level_menu.Current_Level,sprinter.CoinsCount);
 		    PlayerPrefs.Save();

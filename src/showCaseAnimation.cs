@@ -177,8 +177,8 @@ void  Update (){
 	    
 	// The shield lag is reset to 0.5 every frame. shieldBlock lowers it to 0.1, which makes the
 	// shield follow the animation more tightly while blocking.
-	var sw = (heavyLimb)shield.GetComponent("heavyLimb");
-	sw.heavyness = 0.5f;
+	var shieldLimb = (heavyLimb)shield.GetComponent("heavyLimb");
+	shieldLimb.heavyness = 0.5f;
 	
 	// The numbers are marker positions in the clip's normalized cycle. A sound plays when the clip
 	// is within 0.1 of a marker.
@@ -288,7 +288,7 @@ void  Update (){
     	    }
     	    break;
     	case "shieldBlock":   
-    		sw.heavyness = 0.1f;
+    		shieldLimb.heavyness = 0.1f;
     	    if(currentAnimationName != previousAnimationName){
     	        if(!showShield){
 			        showShield = true;

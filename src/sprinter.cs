@@ -69,17 +69,17 @@ public static  Vector3 Fall_Camera_Pos;
     if (Runner_Status == "Run") {
         // Fractional part of the looping run animation, 0 to 1 within the current cycle; e.g.
         // normalizedTime 3.34 gives 0.34.
-        var Res = GetComponent<Animation>()["run"].normalizedTime - Mathf.Floor(GetComponent<Animation>()["run"].normalizedTime);
+        var runCycle = GetComponent<Animation>()["run"].normalizedTime - Mathf.Floor(GetComponent<Animation>()["run"].normalizedTime);
         // A window of plus or minus 0.1 around 0.32 hits several frames in a row, so the flag
         // stops repeats.
-        if (Mathf.Abs (Res - 0.32f) < 0.1f) {
+        if (Mathf.Abs (runCycle - 0.32f) < 0.1f) {
 		if (Food_Time_Left)
 		{
             audio.PlayOneShot(Snd_Step1);
 		    Food_Time_Left = false;
 		}
         }		
-        if (Mathf.Abs (Res - 0.82f) < 0.1f) {
+        if (Mathf.Abs (runCycle - 0.82f) < 0.1f) {
 		if (Food_Time_Right)
 		{
             audio.PlayOneShot(Snd_Step2);
@@ -88,7 +88,7 @@ public static  Vector3 Fall_Camera_Pos;
         }
 		// Re-arming after 0.95 sits outside both step windows (0.22 to 0.42 and 0.72 to 0.92), so
 		// neither step fires twice.
-		if(Res > 0.95f)
+		if(runCycle > 0.95f)
 		{
 		    Food_Time_Left = true;
             Food_Time_Right = true;
@@ -259,8 +259,8 @@ if (MaxRunner)
 {
 // Whole seconds into the boost; the bar shrinks by 10 pixels a second from 60 and the label counts
 // 5 down to 1.
-var ButtonRectY = Mathf.FloorToInt (Time.time - MaxRunnerStartTime);
-        GUI.Box (new Rect(100,0, ( 60 - ButtonRectY * 10),25),(5-ButtonRectY).ToString());
+var boostSeconds = Mathf.FloorToInt (Time.time - MaxRunnerStartTime);
+        GUI.Box (new Rect(100,0, ( 60 - boostSeconds * 10),25),(5-boostSeconds).ToString());
 }
     }
 	public void Main () {}

@@ -15,9 +15,9 @@ public class sprinter_triger : MonoBehaviour {
 	if (sprinter.Runner_Status != "Fall") {
      GameObject.Find ("sprint").animation.CrossFade ("run");
      // Puts the runner's feet 0.1 above this trigger's height.
-          var Pos_O = GameObject.Find("sprint").transform.position;
-        Pos_O.y = transform.position.y + 0.1f;
-    GameObject.Find("sprint").transform.position = Pos_O;
+          var pos = GameObject.Find("sprint").transform.position;
+        pos.y = transform.position.y + 0.1f;
+    GameObject.Find("sprint").transform.position = pos;
     GameObject.Find("sprint").audio.Stop();
     sprinter.Snd_Wind_isPlaying = false;
     sprinter.Snd_Wind_CanPlaying = false;
