@@ -107,14 +107,10 @@ public class intro : MonoBehaviour
 		var insetX = screenWidth / 2 - insetWidth / 2;
 		texture.pixelInset = new Rect(insetX, insetHeight - insetHeight, insetWidth, insetHeight);
 		// Offsets by half the size so the inset is centred on the transform position.
-		var centeredX = -(texture.pixelInset.width / 2);
 		var pixelInset = texture.pixelInset;
-		pixelInset.x = centeredX;
+		pixelInset.x = -(pixelInset.width / 2);
+		pixelInset.y = -(pixelInset.height / 2);
 		texture.pixelInset = pixelInset;
-		var centeredY = -(texture.pixelInset.height / 2);
-		var insetRect = texture.pixelInset;
-		insetRect.y = centeredY;
-		texture.pixelInset = insetRect;
 	}
 
 	public virtual void Update()
