@@ -20,8 +20,8 @@ public class SplashManager : MonoBehaviour
 
 	public virtual void Start()
 	{
-		// -1 is Unity's never-sleep value, so the screen stays on while the splashes loop.
-		Screen.sleepTimeout = -1;
+		// The screen stays on while the splashes loop.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		currentSplash = 0;
 		canUpdate = true;
 		var blackTexture = new Texture2D(1, 1);
