@@ -20,5 +20,4 @@ public class level_completed : MonoBehaviour {
      ShaderGUI.StartCoroutine(ShaderGUI.WhiteIn());
      Application.LoadLevel("score_menu");
 }
-	public void Main () {}
 }

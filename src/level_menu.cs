@@ -42,5 +42,4 @@ public class level_menu : MonoBehaviour {
             sprinter.Snd_Wind_CanPlaying = false;
         }
     }
-	public void Main () {}
 }

@@ -182,5 +182,4 @@ public class main_menu : MonoBehaviour {
             ShowLevelWindow = false;
 	    
     }
-	public void Main () {}
 }

@@ -18,5 +18,4 @@ public class maxrunner : MonoBehaviour {
 	sprinter.MaxRunner = true;
 	sprinter.MaxRunnerStartTime = Time.time;
 }
-	public void Main () {}
 }

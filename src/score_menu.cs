@@ -98,5 +98,4 @@ public Rect windowRect = new Rect (20, 20, 120, 50);
         }
 		
     }
-	public void Main () {}
 }

@@ -263,5 +263,4 @@ var boostSeconds = Mathf.FloorToInt (Time.time - MaxRunnerStartTime);
         GUI.Box (new Rect(100,0, ( 60 - boostSeconds * 10),25),(5-boostSeconds).ToString());
 }
     }
-	public void Main () {}
 }

@@ -29,5 +29,4 @@ public class sprinter_triger : MonoBehaviour {
 }
 void  OnCollisionEnter ( Collision  collision ){
 }
-	public void Main () {}
 }
