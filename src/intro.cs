@@ -105,7 +105,7 @@ public class intro : MonoBehaviour
 		}
 
 		var insetX = screenWidth / 2 - insetWidth / 2;
-		texture.pixelInset = new Rect(insetX, insetHeight - insetHeight, insetWidth, insetHeight);
+		texture.pixelInset = new Rect(insetX, 0, insetWidth, insetHeight);
 		// Offsets by half the size so the inset is centred on the transform position.
 		var pixelInset = texture.pixelInset;
 		pixelInset.x = -(pixelInset.width / 2);
