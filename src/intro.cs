@@ -104,13 +104,8 @@ public class intro : MonoBehaviour
 			insetHeight = insetWidth / textureAspect;
 		}
 
-		var insetX = screenWidth / 2 - insetWidth / 2;
-		texture.pixelInset = new Rect(insetX, 0, insetWidth, insetHeight);
 		// Offsets by half the size so the inset is centred on the transform position.
-		var pixelInset = texture.pixelInset;
-		pixelInset.x = -(pixelInset.width / 2);
-		pixelInset.y = -(pixelInset.height / 2);
-		texture.pixelInset = pixelInset;
+		texture.pixelInset = new Rect(-(insetWidth / 2), -(insetHeight / 2), insetWidth, insetHeight);
 	}
 
 	public virtual void Update()
